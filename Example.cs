@@ -2,10 +2,8 @@ using System;
 using Parse;
 using UnityEngine;
 
-///The start: the engine's part
 public static class Example
 {
-	///As the game's Parse app holds it
 	public static void SaveWorldBest ()
 	{
 		var worldBest = new ParseObject ("WorldBest");
@@ -14,7 +12,6 @@ public static class Example
 		worldBest.SaveAsync ();
 	}
 
-	///Each Start finds what it needs
 	public static GameObject BuildScene ()
 	{
 		var scene = new GameObject ();

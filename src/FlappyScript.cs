@@ -10,7 +10,7 @@ public class FlappyScript : MonoBehaviour
 		highScoreCompleted = true;
 	}
 
-	///The game starts again: the chain goes back to where it started
+	///The game starts again
 	void RestartScreenWasClicked ()
 	{
 		gameObject.BroadcastMessage ("Reset");

@@ -95,10 +95,19 @@ public class WorldHighScoreManager : MonoBehaviour
 
 			worldBestScore ["name"] = displayName;
 
+			Task saveTask = worldBestScore.SaveAsync ();
+			while (!saveTask.IsCompleted) {
+				yield return null;
+			}
+
+			if (saveTask.IsFaulted || saveTask.IsCanceled) {
+				transform.root.gameObject.BroadcastMessage ("RestartScreenWasClicked");
+				yield break;
+			}
+
 			PlayerPrefs.SetInt ("WorldBestScore", Score);
 			PlayerPrefs.SetString ("WorldBestScoreName", displayName);
 
-			worldBestScore.SaveAsync ();
 			PlayerPrefs.Save ();
 		}
 
