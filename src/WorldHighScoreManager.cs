@@ -65,19 +65,19 @@ public class WorldHighScoreManager : MonoBehaviour
 	public IEnumerator SafeSetWorldBest (int Score, string userName)
 	{
 		var query = ParseObject.GetQuery ("WorldBest");
-		Task<ParseObject> queryResult = query.FirstAsync ();
+		Task<ParseObject> queryTask = query.FirstAsync ();
 
-		while (!queryResult.IsCompleted) {
+		while (!queryTask.IsCompleted) {
 			yield return null;
 		}
 
-		if (queryResult.IsFaulted || queryResult.IsCanceled) {
+		if (queryTask.IsFaulted || queryTask.IsCanceled) {
 			transform.root.gameObject.BroadcastMessage ("RestartScreenWasClicked");
 			yield break;
 		}
 
 		int currentWorldBest = 0;
-		ParseObject worldBestScore = queryResult.Result;
+		ParseObject worldBestScore = queryTask.Result;
 
 		if (worldBestScore.ContainsKey ("score")) {
 			currentWorldBest = worldBestScore.Get<int> ("score");
