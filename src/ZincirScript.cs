@@ -20,7 +20,7 @@ public class ZincirScript : MonoBehaviour
 		public void Reset ()
 		{
 
-				transform.localPosition = new Vector3 (startPos.x, startPos.y, startPos.z);
+				transform.localPosition = startPos;
 				transform.rotation = startRotation;
 				
 		}
